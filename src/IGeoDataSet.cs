@@ -22,8 +22,8 @@ namespace LorveDex.GeoDatabase
         /// </summary>
         CM93v3Database Owner
         {
-            // Owner is declared as CM93v3Database, not an interface type, so marshaling depends on
-            // that type being COM-visible.
+            // Owner is declared as CM93v3Database, the database's coclass interface, which derives
+            // from IGeoDatabase.
             [return: MarshalAs(UnmanagedType.Interface)]
             get;
         }

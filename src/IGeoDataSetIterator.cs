@@ -37,7 +37,7 @@ namespace LorveDex.GeoDatabase
         /// <returns>S_OK - enumeration continues, S_FALSE - enumeration ended</returns>
         [PreserveSig]
         [return: MarshalAs(UnmanagedType.Error)]
-        Int32 Next([In] UInt32 nItemsRequested, [Out, MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 1)] Guid[] pGuids, [Out] out UInt32 ItemsFetched);
+        Int32 Next([In] UInt32 nItemsRequested, [Out, MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] Guid[] pGuids, [Out] out UInt32 ItemsFetched);
         /// <summary>
         /// Retrieves the next requested number of objects in the enumeration sequence. If the number of objects remaining in the enumeration sequence is less than the requested number, the retrieved object is less than number requested.
         /// </summary>

@@ -3,6 +3,7 @@
 namespace LorveDex.GeoDatabase
 {
 	using System.Runtime.InteropServices;
+	using System.Runtime.InteropServices.ComTypes;
 
 	/// <summary>
 	/// Vtable order must match the native interface exactly, because COM calls go by slot position.

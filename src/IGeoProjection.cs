@@ -1,0 +1,9 @@
+namespace LorveDex.GeoProjection
+{
+    /// <summary>
+    /// Geographic projection handed to IGeoDatabaseQuery.CreateProjectionStream.
+    /// </summary>
+    public interface IGeoProjection
+    {
+    }
+}
