@@ -15,7 +15,7 @@ namespace LorveDex.GeoDatabase.Stubs
             switch (reader.TokenType)
             {
                 case JsonTokenType.Number:
-                    return reader.TryGetInt32(out Int32 value) ? value : reader.GetDouble();
+                    return reader.TryGetInt32(out Int32 value) ? (Object)value : reader.GetDouble();
                 case JsonTokenType.String:
                     return reader.GetString();
                 case JsonTokenType.True:
