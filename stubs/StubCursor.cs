@@ -32,6 +32,16 @@ namespace LorveDex.GeoDatabase.Stubs
             return target <= Entries.Count ? StubDatabase.S_OK : StubDatabase.S_FALSE;
         }
 
+        /// <summary>
+        /// Starts over on new entries: S_FALSE when there are none.
+        /// </summary>
+        protected Int32 Restart(List<T> entries)
+        {
+            Entries = entries;
+            Position = 0;
+            return entries.Count > 0 ? StubDatabase.S_OK : StubDatabase.S_FALSE;
+        }
+
         public void Reset()
         {
             Position = 0;

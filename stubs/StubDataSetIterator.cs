@@ -39,12 +39,7 @@ namespace LorveDex.GeoDatabase.Stubs
             return Apply();
         }
 
-        private Int32 Apply()
-        {
-            Entries = database.Data.DataSets.Where(filter.Passes).ToList();
-            Position = 0;
-            return Entries.Count > 0 ? StubDatabase.S_OK : StubDatabase.S_FALSE;
-        }
+        private Int32 Apply() => Restart(database.Data.DataSets.Where(filter.Passes).ToList());
 
         public Int32 Next(UInt32 nItemsRequested, Guid[] pGuids, out UInt32 ItemsFetched)
         {

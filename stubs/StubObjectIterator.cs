@@ -38,12 +38,7 @@ namespace LorveDex.GeoDatabase.Stubs
             return Apply();
         }
 
-        private Int32 Apply()
-        {
-            Entries = ordered.Where(o => classCodes == null || classCodes.Contains(o.ClassCode)).ToList();
-            Position = 0;
-            return Entries.Count > 0 ? StubDatabase.S_OK : StubDatabase.S_FALSE;
-        }
+        private Int32 Apply() => Restart(ordered.Where(o => classCodes == null || classCodes.Contains(o.ClassCode)).ToList());
 
         public Int32 Next(UInt32 ItemsRequested, out IGeoObject pIGeoObject, out UInt32 ItemsFetched)
         {
