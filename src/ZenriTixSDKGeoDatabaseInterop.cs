@@ -75,9 +75,9 @@ namespace LorveDex.GeoDatabase
 		/// arguments that follow are read from the wrong stack offsets.
 		/// </summary>
 		[PreserveSig]
-		int set_Property(long PropertyID, [MarshalAs(UnmanagedType.Struct)] object Value);
+		int set_Property(int PropertyID, [MarshalAs(UnmanagedType.Struct)] object Value);
 		[PreserveSig]
-		int get_Property(long PropertyID, [MarshalAs(UnmanagedType.Struct)] out object Value);
+		int get_Property(int PropertyID, [MarshalAs(UnmanagedType.Struct)] out object Value);
 	}
 
 	[ComImport, Guid("253F130E-4BA6-11D1-D0D3-D1C82DCCDDCF"), InterfaceTypeAttribute(ComInterfaceType.InterfaceIsIUnknown)]

@@ -54,9 +54,7 @@ namespace LorveDex.GeoDatabase.Stubs
             varProperty = idProperty == (Int32)CM93v3GeoDatabaseDSProps.CM93V3_PR_PRODSPECSECT_FLAGS ? section.State : section.Properties.GetValueOrDefault(idProperty);
         }
 
-        public Int32 set_Property(Int64 PropertyID, Object Value) => put_Property((Int32)PropertyID, Value);
-
-        public Int32 get_Property(Int64 PropertyID, out Object Value) => get_Property((Int32)PropertyID, out Value);
+        public Int32 set_Property(Int32 PropertyID, Object Value) => put_Property(PropertyID, Value);
 
         public Int32 Connect(Object punkSender)
         {

@@ -48,7 +48,7 @@ namespace LorveDex.GeoDatabase.Tests
             sections.SectionExclude(1, true);
             Assert.Equal(1 | Excluded, sections.GetSectionState(1));
             IGeoProperties properties = (IGeoProperties)database;
-            Assert.Equal(0, properties.set_Property((Int64)CM93v3GeoDatabaseProps.CM93V3_PR_PRODSPECSECT_INCLUDE, 1));
+            Assert.Equal(0, properties.set_Property((Int32)CM93v3GeoDatabaseProps.CM93V3_PR_PRODSPECSECT_INCLUDE, 1));
             Assert.Equal(1u, sections.GetSectionState(1));
             ((IGeoDatabaseInternal)database).put_Property((Int32)CM93v3GeoDatabaseProps.CM93V3_PR_PRODSPECSECT_EXCLUDE, 1);
             Assert.Equal(1 | Excluded, sections.GetSectionState(1));
@@ -61,8 +61,8 @@ namespace LorveDex.GeoDatabase.Tests
         {
             Assert.Throws<ArgumentException>(() => sections.SectionDescription(9));
             Assert.Throws<ArgumentException>(() => sections.PutSectionState(9, 1, 1));
-            Assert.Equal(E_INVALIDARG, ((IGeoProperties)database).set_Property((Int64)CM93v3GeoDatabaseProps.CM93V3_PR_PRODSPECSECT_EXCLUDE, 9));
-            Assert.Equal(1, ((IGeoProperties)database).get_Property((Int64)CM93v3GeoDatabaseProps.CM93V3_PR_DB_SUPPS_STATE, out Object value));
+            Assert.Equal(E_INVALIDARG, ((IGeoProperties)database).set_Property((Int32)CM93v3GeoDatabaseProps.CM93V3_PR_PRODSPECSECT_EXCLUDE, 9));
+            Assert.Equal(1, ((IGeoProperties)database).get_Property((Int32)CM93v3GeoDatabaseProps.CM93V3_PR_DB_SUPPS_STATE, out Object value));
             Assert.Null(value);
         }
 
@@ -71,12 +71,12 @@ namespace LorveDex.GeoDatabase.Tests
         {
             IGeoProperties properties = (IGeoProperties)database;
             IGeoDatabaseInternal databaseInternal = (IGeoDatabaseInternal)database;
-            Assert.Equal(0, properties.get_Property((Int64)CM93v3GeoDatabaseProps.CM93V3_PR_METRICS_FORMAT_VERSION, out Object version));
+            Assert.Equal(0, properties.get_Property((Int32)CM93v3GeoDatabaseProps.CM93V3_PR_METRICS_FORMAT_VERSION, out Object version));
             Assert.Equal(3, version);
             Assert.Equal(0, databaseInternal.put_Property((Int32)CM93v3GeoDatabaseProps.CM93V3_PR_DB_FLAGS, 7));
-            properties.get_Property((Int64)CM93v3GeoDatabaseProps.CM93V3_PR_DB_FLAGS, out Object flags);
+            properties.get_Property((Int32)CM93v3GeoDatabaseProps.CM93V3_PR_DB_FLAGS, out Object flags);
             Assert.Equal(7, flags);
-            properties.set_Property((Int64)CM93v3GeoDatabaseProps.CM93V3_PR_EXTERNAL_CACHE, "elsewhere");
+            properties.set_Property((Int32)CM93v3GeoDatabaseProps.CM93V3_PR_EXTERNAL_CACHE, "elsewhere");
             databaseInternal.get_Property((Int32)CM93v3GeoDatabaseProps.CM93V3_PR_EXTERNAL_CACHE, out Object cache);
             Assert.Equal("elsewhere", cache);
 
