@@ -10,7 +10,7 @@ using Xunit;
 namespace LorveDex.GeoDatabase.Tests
 {
     /// <summary>
-    /// Jobs 1 to 3: open a geodatabase, find its datasets, read a dataset.
+    /// Open a geodatabase, find its datasets, read a dataset.
     /// </summary>
     public class DataSetTests
     {

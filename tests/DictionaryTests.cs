@@ -6,7 +6,7 @@ using Xunit;
 namespace LorveDex.GeoDatabase.Tests
 {
     /// <summary>
-    /// Job 8: read and edit the dictionary.
+    /// Read and edit the dictionary.
     /// </summary>
     public class DictionaryTests
     {

@@ -9,7 +9,7 @@ using Xunit;
 namespace LorveDex.GeoDatabase.Tests
 {
     /// <summary>
-    /// Jobs 4 to 6: walk a dataset's objects, read an object and its attributes, follow relations.
+    /// Walk a dataset's objects, read an object and its attributes, follow relations.
     /// </summary>
     public class ObjectTests
     {

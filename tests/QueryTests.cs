@@ -9,7 +9,7 @@ using Xunit;
 namespace LorveDex.GeoDatabase.Tests
 {
     /// <summary>
-    /// Job 7: query the database.
+    /// Query the database.
     /// </summary>
     public class QueryTests : IGeoDatabaseQueryFilter
     {

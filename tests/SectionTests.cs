@@ -5,7 +5,7 @@ using Xunit;
 namespace LorveDex.GeoDatabase.Tests
 {
     /// <summary>
-    /// Jobs 9 and 10: supplementary data sections and database properties.
+    /// Supplementary data sections and database properties.
     /// </summary>
     public class SectionTests
     {
